@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Dragon shot. It flies toward where the nearer player stood at spawn time.
+/// </summary>
+public class enemyattack : MonoBehaviour
+{
+    Vector2 targetpos;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The target is captured once and does not track movement. A tie in distance goes to
+        // player2.
+        if (Vector2.Distance(transform.position, GameObject.Find("player1").transform.position) < Vector2.Distance(transform.position, GameObject.Find("player2").transform.position))
+        {
+            targetpos = GameObject.Find("player1").transform.position;
+        }
+        else
+        {
+            targetpos = GameObject.Find("player2").transform.position;
+        }
+    }
+    float time_to_destory = 2;
+    void Update()
+    {
+        time_to_destory -= Time.deltaTime;
+        if(time_to_destory<=0)
+        {
+            Destroy(GameObject.Find("enemyattack(Clone)"));
+        }
+        // At 10 units per second with a 2 s lifetime, the shot travels at most 20 units.
+        transform.position = Vector2.MoveTowards(transform.position, targetpos, 10 * Time.deltaTime); ;
+        if (transform.position.x == targetpos.x && transform.position.y == targetpos.y)
+        {
+            Destroy(GameObject.Find("enemyattack(Clone)"));
+        }
+    }
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if(other.gameObject.CompareTag("Player"))
+        {
+            // The player hit is taken to be player1 when its distance equals the collider's
+            // distance. Otherwise player2 takes 2 damage.
+            if(Vector2.Distance(transform.position, GameObject.Find("player1").transform.position) == Vector2.Distance(transform.position, other.transform.position))
+            {
+                GameObject.Find("player1").GetComponent<player1>().boobhit(2);
+            }
+            else
+            {
+                GameObject.Find("player2").GetComponent<player2>().boobhit(2);
+            }
+            Destroy(GameObject.Find("enemyattack(Clone)"));
+        }
+    }
+}
