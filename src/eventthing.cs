@@ -20,6 +20,9 @@ public class eventthing : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // A fighter removed within its safe second leaves these layer pairs ignored, so each match turns them back on.
+        Physics2D.IgnoreLayerCollision(7, 8, false);
+        Physics2D.IgnoreLayerCollision(8, 9, false);
         // Background sound starts once, when the arena starts.
         SoundManager.Playbackgroud();
     }
