@@ -224,7 +224,7 @@ public static class game
         return g;
     }
 
-    // A prefab moved by its script, with a trigger.
+    // A prefab of one trigger and its script.
     static GameObject flying<T>(string name, int layer, float size) where T : MonoBehaviour, new()
     {
         GameObject g = make(name, 0, 0, layer);

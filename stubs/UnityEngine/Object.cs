@@ -1,6 +1,5 @@
 // A stand-in for the Unity engine, not the engine: objects, components, scripts and transforms, with
 // Unity's null semantics (a destroyed object equals null).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -33,10 +32,6 @@ namespace UnityEngine
         // A deep copy in the active scene, named "prefab(Clone)".
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            if (!original)
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             GameObject copy = (original as GameObject).copy(null);
             copy.name = original.name + "(Clone)";
             copy.transform.localPosition = position;
