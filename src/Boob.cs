@@ -54,7 +54,7 @@ public class boob : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         hitrange.enabled = true;
         yield return new WaitForSeconds(0.2f);
-        Destroy(GameObject.Find("boob(Clone)"));
+        Destroy(gameObject);
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
@@ -73,9 +73,8 @@ public class boob : MonoBehaviour
                 velocity = new Vector2(-7, 7);
             }
             other.GetComponent<Rigidbody2D>().velocity = velocity;
-            // Player1 counts as the one hit if its vertical speed is exactly 7, the value that was
-            // just assigned.
-            if (GameObject.Find("player1").GetComponent<Rigidbody2D>().velocity.y==7)
+            // The fighter that entered the blast takes the damage.
+            if (other.GetComponent<player1>() != null)
             {
                 other.GetComponent<player1>().boobhit(1);
             }

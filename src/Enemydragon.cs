@@ -50,6 +50,11 @@ public class enemydragon : MonoBehaviour
         }
         // This is true only on the frame an attack starts.
         myan.SetBool("attack", isattack);
+        // Once a fighter is gone at the match's end, the dragon keeps its facing.
+        if (GameObject.Find("player1") == false || GameObject.Find("player2") == false)
+        {
+            return;
+        }
         // A y rotation of 180 faces left, toward the nearer player when that player is on the
         // left. Equal distances change nothing.
         if (Vector2.Distance(transform.position, GameObject.Find("player1").transform.position)<Vector2.Distance(transform.position, GameObject.Find("player2").transform.position) && GameObject.Find("player1").transform.position.x < transform.position.x)
@@ -76,7 +81,7 @@ public class enemydragon : MonoBehaviour
     }
     void dest()
     {
-        Destroy(GameObject.Find("enemydragon(Clone)"));
+        Destroy(gameObject);
         // cs starts at 1, so only the first dest call spawns the pickup.
         if (cs >= 1)
         {

@@ -26,7 +26,7 @@ public class gunpowderp2 : MonoBehaviour
         time_to_destory -= Time.deltaTime;
         if (time_to_destory <= 0)
         {
-            Destroy(GameObject.Find("gunpowder2(Clone)"));
+            Destroy(gameObject);
         }
         // At 10 units per second over a 3 s life, the bullet covers at most 30 units.
         transform.position = Vector2.MoveTowards(transform.position, targetpos, 10 * Time.deltaTime);
@@ -37,7 +37,7 @@ public class gunpowderp2 : MonoBehaviour
         {
             // Any player contact damages player1 only, so this bullet never harms its own shooter.
             GameObject.Find("player1").GetComponent<player1>().boobhit(1);
-            Destroy(GameObject.Find("gunpowder2(Clone)"));
+            Destroy(gameObject);
         }
         if (other.gameObject.CompareTag("boob"))
         {
@@ -50,12 +50,12 @@ public class gunpowderp2 : MonoBehaviour
             {
                 other.GetComponent<boob>().move(true);
             }
-            Destroy(GameObject.Find("gunpowder2(Clone)"));
+            Destroy(gameObject);
         }
         if (other.gameObject.CompareTag("dragon"))
         {
             // Dragon hits do not destroy the bullet, so it keeps flying.
-            GameObject.Find("enemydragon(Clone)").GetComponent<enemydragon>().gethit(1);
+            other.GetComponent<enemydragon>().gethit(1);
         }
     }
 }

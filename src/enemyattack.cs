@@ -10,8 +10,8 @@ public class enemyattack : MonoBehaviour
     void Start()
     {
         // The target is captured once and does not track movement. A tie in distance goes to
-        // player2.
-        if (Vector2.Distance(transform.position, GameObject.Find("player1").transform.position) < Vector2.Distance(transform.position, GameObject.Find("player2").transform.position))
+        // player2, and once a fighter is gone the other one is the target.
+        if (GameObject.Find("player2") == false || GameObject.Find("player1") == true && Vector2.Distance(transform.position, GameObject.Find("player1").transform.position) < Vector2.Distance(transform.position, GameObject.Find("player2").transform.position))
         {
             targetpos = GameObject.Find("player1").transform.position;
         }
@@ -26,22 +26,21 @@ public class enemyattack : MonoBehaviour
         time_to_destory -= Time.deltaTime;
         if(time_to_destory<=0)
         {
-            Destroy(GameObject.Find("enemyattack(Clone)"));
+            Destroy(gameObject);
         }
         // At 10 units per second with a 2 s lifetime, the shot travels at most 20 units.
         transform.position = Vector2.MoveTowards(transform.position, targetpos, 10 * Time.deltaTime); ;
         if (transform.position.x == targetpos.x && transform.position.y == targetpos.y)
         {
-            Destroy(GameObject.Find("enemyattack(Clone)"));
+            Destroy(gameObject);
         }
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
         if(other.gameObject.CompareTag("Player"))
         {
-            // The player hit is taken to be player1 when its distance equals the collider's
-            // distance. Otherwise player2 takes 2 damage.
-            if(Vector2.Distance(transform.position, GameObject.Find("player1").transform.position) == Vector2.Distance(transform.position, other.transform.position))
+            // The fighter hit takes 2 damage.
+            if(other.GetComponent<player1>() != null)
             {
                 GameObject.Find("player1").GetComponent<player1>().boobhit(2);
             }
@@ -49,7 +48,7 @@ public class enemyattack : MonoBehaviour
             {
                 GameObject.Find("player2").GetComponent<player2>().boobhit(2);
             }
-            Destroy(GameObject.Find("enemyattack(Clone)"));
+            Destroy(gameObject);
         }
     }
 }

@@ -74,8 +74,7 @@ public class player1attack : MonoBehaviour
         }
         if (other.gameObject.CompareTag("dragon"))
         {
-                // Looks up the dragon by clone name rather than using the collider hit.
-                GameObject.Find("enemydragon(Clone)").GetComponent<enemydragon>().gethit(1);
+                other.GetComponent<enemydragon>().gethit(1);
         }
     }
 }

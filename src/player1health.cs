@@ -20,7 +20,9 @@ public class player1health : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        now_health = GameObject.Find("player1").GetComponent<player1>().health;
+        GameObject player = GameObject.Find("player1");
+        // A fighter that is gone shows an empty bar.
+        now_health = player != null ? player.GetComponent<player1>().health : 0;
         // E.g. 7 of 10 health gives fillAmount 0.7.
         r = now_health / max_health;
         myimg.fillAmount = r;

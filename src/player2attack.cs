@@ -73,8 +73,7 @@ public class player2attack : MonoBehaviour
         }
         if (other.gameObject.CompareTag("dragon"))
         {
-                // Finds the dragon by clone name instead of using the collider hit.
-                GameObject.Find("enemydragon(Clone)").GetComponent<enemydragon>().gethit(1);
+                other.GetComponent<enemydragon>().gethit(1);
             
         }
     }

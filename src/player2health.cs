@@ -19,7 +19,9 @@ public class player2health : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        now_health = GameObject.Find("player2").GetComponent<player2>().health;
+        GameObject player = GameObject.Find("player2");
+        // A fighter that is gone shows an empty bar.
+        now_health = player != null ? player.GetComponent<player2>().health : 0;
         // E.g. 4 of 10 gives 0.4.
         r = now_health / max_health;
         myimg.fillAmount = r;

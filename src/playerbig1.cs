@@ -19,9 +19,7 @@ public class playerbig1 : MonoBehaviour
         timetodeath = timetodeath - Time.deltaTime;
         if (timetodeath<=0)
         {
-            // Destroys by clone name, so with two live specials the first found is removed, not
-            // necessarily this one.
-            Destroy(GameObject.Find("playerbig1(Clone)"));
+            Destroy(gameObject);
         }
         transform.position = Vector2.MoveTowards(transform.position, tarpos.position, 15 * Time.deltaTime);
         

@@ -19,8 +19,7 @@ public class playerbig2 : MonoBehaviour
         timetodeath = timetodeath - Time.deltaTime;
         if (timetodeath <= 0)
         {
-            // Destroys by name, possibly a different clone.
-            Destroy(GameObject.Find("playerbig2(Clone)"));
+            Destroy(gameObject);
         }
         transform.position = Vector2.MoveTowards(transform.position, tarpos.position, 15 * Time.deltaTime);
 

@@ -33,41 +33,48 @@ public class hazards
         }
     }
 
-    [Fact]
-    public void the_rifle_arms_its_toucher_for_ten_seconds_instead_of_the_swing()
+    [Theory]
+    [InlineData(1, "j", "a", "d")]
+    [InlineData(2, "[1]", "left", "right")]
+    public void the_rifle_arms_its_toucher_for_ten_seconds_instead_of_the_swing(int n, string fire, string left, string right)
     {
         game.boot(3);
-        look.place("player1", -16.4f);
-        look.place("player2", -8);
+        look.place("player" + n, -16.4f);
+        look.place("player" + (3 - n), -8);
         game.run(14.9f);
         Assert.False(GameObject.Find("Ak47(Clone)"));
         game.run(0.2f);
         look.place("Ak47(Clone)", -16.4f);
         game.run(2 * frame);
-        Assert.True(look.get<SpriteRenderer>("player1gun").enabled);
-        Assert.False(look.get<SpriteRenderer>("player2gun").enabled);
+        Assert.True(look.get<SpriteRenderer>("player" + n + "gun").enabled);
+        Assert.False(look.get<SpriteRenderer>("player" + (3 - n) + "gun").enabled);
 
-        game.run(frame, "j");
-        Assert.True(GameObject.Find("gunpowder1(Clone)"));
-        Assert.False(look.get<SpriteRenderer>("weaponp1").enabled);
+        // A first bullet flies off to the left, so the one that hits must remove itself.
+        game.run(frame, left);
+        game.run(frame, fire);
+        game.run(frame, right);
+        game.run(frame, fire);
+        Assert.True(GameObject.Find("gunpowder" + n + "(Clone)"));
+        Assert.False(look.get<SpriteRenderer>("weaponp" + n).enabled);
         game.run(1);
-        Assert.Equal(9, look.get<player2>("player2").health);
+        Assert.Equal(9, n == 1 ? look.get<player2>("player2").health : look.get<player1>("player1").health);
+        Assert.True(GameObject.Find("gunpowder" + n + "(Clone)").transform.position.x < -17);
 
         look.place("boob(Clone)", -14, 0.5f);
-        game.run(0.1f, "j");
+        game.run(0.1f, fire);
         Assert.True(look.get<Rigidbody2D>("boob(Clone)").velocity.x > 4);
 
         game.run(4.5f);
         look.place("enemydragon(Clone)", -12);
-        game.run(0.5f, "j");
+        game.run(0.5f, fire);
         Assert.Contains("hit", look.get<Animator>("enemydragon(Clone)").triggers);
 
-        game.run(3.8f);
-        Assert.True(look.get<SpriteRenderer>("player1gun").enabled);
-        game.run(0.2f);
-        Assert.False(look.get<SpriteRenderer>("player1gun").enabled);
-        game.run(frame, "j");
-        Assert.True(look.get<SpriteRenderer>("weaponp1").enabled);
+        game.run(3.7f);
+        Assert.True(look.get<SpriteRenderer>("player" + n + "gun").enabled);
+        game.run(0.3f);
+        Assert.False(look.get<SpriteRenderer>("player" + n + "gun").enabled);
+        game.run(frame, fire);
+        Assert.True(look.get<SpriteRenderer>("weaponp" + n).enabled);
     }
 
     [Fact]
@@ -79,7 +86,8 @@ public class hazards
         game.run(2.1f);
         Transform bomb = GameObject.Find("boob(Clone)").transform;
         Assert.Equal(0.5f, bomb.position.y, 2);
-        look.place("player2", bomb.position.x + 2);
+        look.place("player1", bomb.position.x + 2);
+        look.place("player2", bomb.position.x - 2);
         player2 hurt = look.get<player2>("player2");
         game.run(3);
         Assert.Equal(10, hurt.health);
@@ -88,15 +96,19 @@ public class hazards
             game.run(frame);
         }
         Assert.Equal(9, hurt.health);
+        Assert.Equal(9, look.get<player1>("player1").health);
         Vector2 knock = look.get<Rigidbody2D>("player2").velocity;
-        Assert.Equal(7, knock.x, 1);
+        Assert.Equal(-7, knock.x, 1);
         Assert.Equal(7, knock.y, 1);
+        Assert.Equal(7, look.get<Rigidbody2D>("player1").velocity.x, 1);
         game.run(0.3f);
         Assert.False(GameObject.Find("boob(Clone)"));
 
         game.run(4);
         bomb = GameObject.Find("boob(Clone)").transform;
         look.place("player1", bomb.position.x - 1.3f);
+        look.get<Rigidbody2D>("player1").velocity = new Vector2(0, 0);
+        GameObject.Find("player1").transform.localRotation = Quaternion.identity;
         game.run(2 * frame, "j");
         Assert.Equal(5, look.get<Rigidbody2D>("boob(Clone)").velocity.x, 3);
     }
