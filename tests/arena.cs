@@ -1,4 +1,4 @@
-// Jobs 5 to 8 and 13 to 16: the fight in the arena, as the example builds it.
+// The fight in the arena, as the example builds it.
 using System;
 using TMPro;
 using UnityEngine;

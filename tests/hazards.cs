@@ -1,4 +1,4 @@
-// Jobs 9 to 12 and 17 to 19: the arena's pickups, hazards and terrain, as the example builds them.
+// The arena's pickups, hazards and terrain, as the example builds them.
 using System;
 using UnityEngine;
 using Xunit;

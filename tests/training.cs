@@ -1,4 +1,4 @@
-// Jobs 1 to 4: the menu and the two training scenes, as the example builds them.
+// The menu and the two training scenes, as the example builds them.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
