@@ -72,8 +72,8 @@ public class player1 : MonoBehaviour {
 
             // Facing flips only beyond 0.1 so tiny residual speeds do not make the sprite jitter
             // between directions.
-            bool playerhasthsform = Mathf.Abs(myrigidbody.velocity.x) > Mathf.Epsilon;
-            if (playerhasthsform)
+            bool playerhasspeed = Mathf.Abs(myrigidbody.velocity.x) > Mathf.Epsilon;
+            if (playerhasspeed)
             {
                 if (myrigidbody.velocity.x < -0.1f)
                 {
@@ -85,7 +85,7 @@ public class player1 : MonoBehaviour {
                     transform.localRotation = Quaternion.Euler(0, 0, 0);
                 }
             }
-            myanimator.SetBool("has speed", playerhasthsform);
+            myanimator.SetBool("has speed", playerhasspeed);
 
             //跳躍與動畫
             bool jump = Input.GetButtonDown("Jump");
@@ -128,7 +128,7 @@ public class player1 : MonoBehaviour {
             //大絕招
             if (dzcs > 0 && Input.GetButtonDown("player1big"))
             {
-                GameObject bobj =Instantiate(big, transform.position, Quaternion.identity);
+                Instantiate(big, transform.position, Quaternion.identity);
 
                 dzcs--;
             }

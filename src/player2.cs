@@ -67,8 +67,8 @@ public class player2 : MonoBehaviour
         myrigidbody.velocity = hvel;
 
         // Flip threshold of 0.1 stops facing jitter at tiny speeds.
-        bool playerhasthsform = Mathf.Abs(myrigidbody.velocity.x) > Mathf.Epsilon;
-        if (playerhasthsform)
+        bool playerhasspeed = Mathf.Abs(myrigidbody.velocity.x) > Mathf.Epsilon;
+        if (playerhasspeed)
         {
             if (myrigidbody.velocity.x < -0.1f)
             {
@@ -80,7 +80,7 @@ public class player2 : MonoBehaviour
                 transform.localRotation = Quaternion.Euler(0, 0, 0);
             }
         }
-        myanimator.SetBool("has speed", playerhasthsform);
+        myanimator.SetBool("has speed", playerhasspeed);
 
         //跳躍與動畫
         bool jump = Input.GetButtonDown("Player2jump");
@@ -119,7 +119,7 @@ public class player2 : MonoBehaviour
         //大絕招
         if (dzcs > 0 && Input.GetKeyDown(KeyCode.Keypad3))
         {
-            GameObject bobj = Instantiate(big, transform.position, Quaternion.identity);
+            Instantiate(big, transform.position, Quaternion.identity);
             dzcs--;
         }
 
