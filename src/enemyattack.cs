@@ -29,7 +29,7 @@ public class enemyattack : MonoBehaviour
             Destroy(gameObject);
         }
         // At 10 units per second with a 2 s lifetime, the shot travels at most 20 units.
-        transform.position = Vector2.MoveTowards(transform.position, targetpos, 10 * Time.deltaTime); ;
+        transform.position = Vector2.MoveTowards(transform.position, targetpos, 10 * Time.deltaTime);
         if (transform.position.x == targetpos.x && transform.position.y == targetpos.y)
         {
             Destroy(gameObject);

@@ -119,7 +119,7 @@ public class eventthing : MonoBehaviour
         {
             Vector2 position;
             // Range(0, 2) returns 0 or 1, so each side is equally likely.
-            if(Random.Range(0, 2)/1.0f>=0.5)
+            if(Random.Range(0, 2) == 1)
             {
                 position = new Vector2(13, 2);
             }

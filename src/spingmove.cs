@@ -22,8 +22,8 @@ public class spingmove : MonoBehaviour
         {
             // Replaces rather than adds vertical speed, so launch height is the same regardless of
             // fall speed.
-            Vector2 gets = new Vector2( other.GetComponent<Rigidbody2D>().velocity.x,15);
-            other.GetComponent<Rigidbody2D>().velocity = gets;
+            Vector2 velocity = new Vector2( other.GetComponent<Rigidbody2D>().velocity.x,15);
+            other.GetComponent<Rigidbody2D>().velocity = velocity;
         }
     }
 }
