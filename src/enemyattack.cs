@@ -42,11 +42,11 @@ public class enemyattack : MonoBehaviour
             // The fighter hit takes 2 damage.
             if(other.GetComponent<player1>() != null)
             {
-                GameObject.Find("player1").GetComponent<player1>().boobhit(2);
+                other.GetComponent<player1>().boobhit(2);
             }
             else
             {
-                GameObject.Find("player2").GetComponent<player2>().boobhit(2);
+                other.GetComponent<player2>().boobhit(2);
             }
             Destroy(gameObject);
         }
